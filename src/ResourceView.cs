@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using ZTE.NetView.Module;
+using TORTAVIA.NetView.Module;
 using ICSharpCode.Core;
-using ZTE.NetView.Utility;
-using ZTE.NetView.Module.Entity;
+using TORTAVIA.NetView.Utility;
+using TORTAVIA.NetView.Module.Entity;
 
 namespace OrganizationManager
 {
@@ -27,14 +27,14 @@ namespace OrganizationManager
 
 	public class ResourceView : System.Windows.Forms.UserControl
 	{
-        private readonly string ToolBarPath = "/Zxvnms/Workbench/OrganizationManager/ResourceView/ToolBars";
+        private readonly string ToolBarPath = "/Galnolio/Workbench/OrganizationManager/ResourceView/ToolBars";
 
         ToolStrip[] ToolBars = null;
 
         /// <summary>
         /// 上下文菜单的路径
         /// </summary>
-        private readonly string ContextMenuPath = "/Zxvnms/Workbench/OrganizationManager/ResourceView/ContextMenu";
+        private readonly string ContextMenuPath = "/Galnolio/Workbench/OrganizationManager/ResourceView/ContextMenu";
 
 
         Organization m_Organization = null;
