@@ -55,6 +55,9 @@ namespace ICSharpCode.SharpDevelop.Gui
 			Text = "Galnolio";
 			Size = new System.Drawing.Size(900, 600);
 			tabControl.Dock = DockStyle.Fill;
+			// Mono's TabControl, when it takes the focus as its last page is removed, asks for a
+			// page that is gone; out of the tab order it is not given the focus.
+			tabControl.TabStop = false;
 			Controls.Add(tabControl);
 			MainMenuStrip = new MenuStrip();
 			MainMenuStrip.Items.AddRange(MenuService.CreateItems(this, "/Galnolio/Workbench/MainMenu"));
