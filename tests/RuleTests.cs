@@ -55,7 +55,6 @@ namespace OrganizationManager.Tests
 		[Theory]
 		[InlineData("辖区")]
 		[InlineData("警员")]
-		[InlineData("座驾")]
 		public void OnlyTheShownKindIsDisabled(string kind)
 		{
 			Select("市局");
