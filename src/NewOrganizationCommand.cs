@@ -30,7 +30,11 @@ namespace OrganizationManager
 						Organization org = new Organization();
 						org.ParentOrganization = parent_org;
 						parent_org.ChildOrganizations.Add(org);
-						DefaultItemEditor.Show(org);
+						// Unless the dialog returns OK, the unsaved unit leaves its parent again.
+						if (DefaultItemEditor.Show(org) != DialogResult.OK)
+						{
+							parent_org.ChildOrganizations.Remove(org);
+						}
 					}
 				}
 				else

@@ -73,6 +73,11 @@ namespace OrganizationManager.Tests
 			Tree.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "新建机构").PerformClick();
 			Assert.Same(Tree.Nodes[0], Node("新局").Parent);
 			Assert.Equal("Organizations", Stored("新局").Parent.Name.LocalName);
+
+			Select("空单位");
+			Answer(Edit<Organization>(o => o.Name = "取消的", false));
+			Click(Tree, "新建机构");
+			Assert.Empty(((Organization)Tree.SelectedNode.Tag).ChildOrganizations);
 		}
 
 		[Fact]
