@@ -15,7 +15,7 @@ namespace OrganizationManager
 		#region IConditionEvaluator 成员
 
 		/// <summary>
-		/// A tree caller needs a selected node that carries a BaseItem and is not the TopNode. A
+		/// A tree caller needs a selected node that carries a BaseItem and is not the root node. A
 		/// list caller needs its first selected item to carry a BaseItem.
 		/// </summary>
 		public bool IsValid(object caller, Condition condition)
@@ -29,9 +29,8 @@ namespace OrganizationManager
 				}
 				if (tree.SelectedNode.Tag is BaseItem)
 				{
-					// TopNode is the first visible node, which is the root only while the tree is
-					// scrolled to the top.
-					if(tree.SelectedNode == tree.TopNode)
+					// Nodes[0] is the root, whatever part of the tree is scrolled into view.
+					if(tree.SelectedNode == tree.Nodes[0])
 					{
 						return false;
 					}

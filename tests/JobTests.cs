@@ -163,6 +163,13 @@ namespace OrganizationManager.Tests
 			Select("空单位");
 			Assert.True(Button(Tree, "删除机构").Enabled);
 			Assert.True(Button(Tree, "机构属性").Enabled);
+			// A unit scrolled to the top of a short window is still not the root.
+			WorkbenchSingleton.Workbench.Height = 200;
+			Tree.ExpandAll();
+			Tree.TopNode = Node("市局");
+			Select("市局");
+			Assert.True(Button(Tree, "机构属性").Enabled);
+			WorkbenchSingleton.Workbench.Height = 600;
 
 			Select("市局");
 			Wait();

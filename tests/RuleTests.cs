@@ -41,7 +41,7 @@ namespace OrganizationManager.Tests
 		}
 
 		[Fact]
-		public void PropertyNeedsASelectedItemThatIsNotTheTopNode()
+		public void PropertyNeedsASelectedItemThatIsNotTheRootNode()
 		{
 			ShowResourcePropertyConditionEvaluator evaluator = new ShowResourcePropertyConditionEvaluator();
 			TreeView tree = TreeWith(new Organization());
