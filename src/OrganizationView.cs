@@ -76,6 +76,8 @@ namespace OrganizationManager
 		{
 			if (disposing)
 			{
+				// The timer is not among the components, so it is stopped and released here.
+				timer1.Dispose();
 				if (components != null)
 				{
 					components.Dispose();

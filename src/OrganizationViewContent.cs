@@ -54,6 +54,7 @@ namespace OrganizationManager
 		void Instance_Logouted(object sender, EventArgs e)
 		{
 			m_Instance = null;
+			ModuleManager.Instance.Logouted -= new EventHandler<EventArgs>(Instance_Logouted);
 		}
 	
 		private BaseItem m_SelectedItem;

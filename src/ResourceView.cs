@@ -539,8 +539,12 @@ namespace OrganizationManager
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer's components are released here. The ModuleManager subscriptions
-            // are removed by the parameterless Dispose().
+            // The parameterless Dispose() removes the ModuleManager subscriptions, then the
+            // designer's components are released.
+            if (disposing)
+            {
+                Dispose();
+            }
             if (disposing && components != null)
             {
                 components.Dispose();

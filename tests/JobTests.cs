@@ -183,8 +183,21 @@ namespace OrganizationManager.Tests
 		public void LogoutClosesTheManagerAndReopeningBuildsAFreshView()
 		{
 			OrganizationViewContent old = OrganizationViewContent.Instance;
+			Select("西区分局");
+			TreeNode oldNode = Tree.SelectedNode;
+			ListView oldList = List;
 			ModuleManager.Instance.Logout();
 			Assert.Empty(WorkbenchSingleton.Workbench.ViewContentCollection);
+
+			// The closed view no longer follows the changes made in the new one.
+			OpenManager();
+			Select("西区分局");
+			Answer(Edit<Organization>(o => o.Name = "西区局"), Edit<OrgPopedom>(p => p.Name = "新区"));
+			Click(Tree, "机构属性");
+			Click(List, "新建资源");
+			Assert.Equal("西区分局", oldNode.Text);
+			Assert.Equal("西区分局", oldList.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
+			ModuleManager.Instance.Logout();
 
 			File.WriteAllText(DataFile, "<Organizations><Organization ID='9' Name='新库' /></Organizations>");
 			XmlDatabase.FileName = DataFile;

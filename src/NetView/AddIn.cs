@@ -73,6 +73,18 @@ namespace TORTAVIA.NetView.AddIn
 			}
 		}
 
+		/// <summary>Removes the subscriptions to the shared ModuleManager, so a disposed tree is let go.</summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				ModuleManager.Instance.ItemCreated -= new EventHandler<ItemEventArgs>(Instance_ItemCreated);
+				ModuleManager.Instance.ItemUpdated -= new EventHandler<ItemEventArgs>(Instance_ItemUpdated);
+				ModuleManager.Instance.ItemDeleted -= new EventHandler<ItemEventArgs>(Instance_ItemDeleted);
+			}
+			base.Dispose(disposing);
+		}
+
 		protected virtual void Instance_ItemCreated(object sender, ItemEventArgs e)
 		{
 		}

@@ -94,6 +94,8 @@ namespace ICSharpCode.SharpDevelop.Gui
 			{
 				workbench.tabControl.TabPages.Remove(this);
 				workbench.ViewContentCollection.Remove(content);
+				// A closed window is released together with its view.
+				Dispose();
 			}
 		}
 	}
