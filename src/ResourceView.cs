@@ -120,9 +120,11 @@ namespace OrganizationManager
                 {
                     m_Organization = value;
                     // A null organization, or one with an empty ID, clears the list and disables
-                    // the control. Otherwise the list is rebuilt for the current ShowType.
+                    // the control. Otherwise the control is enabled and the list is rebuilt for the
+                    // current ShowType.
                     if (m_Organization != null && m_Organization.ID.Length > 0)
                     {
+                        Enabled = true;
                         switch (m_ShowType)
                         {
                             case ShowType.Popedom:
@@ -156,22 +158,25 @@ namespace OrganizationManager
             }
             set
             {
-                // Changing the view rebuilds the whole list from m_Organization. Setting the same
-                // value again does nothing.
+                // Changing the view rebuilds the whole list from m_Organization, if one is set.
+                // Setting the same value again does nothing.
                 if (m_ShowType != value)
                 {
                     m_ShowType = value;
-                    switch (m_ShowType)
+                    if (m_Organization != null)
                     {
-                        case ShowType.Popedom:
-                            ShowPopedoms();
-                            break;
-                        case ShowType.ProwlCar:
-                            ShowProwlCars();
-                            break;
-                        case ShowType.Fuzz:
-                            ShowFuzzs();
-                            break;
+                        switch (m_ShowType)
+                        {
+                            case ShowType.Popedom:
+                                ShowPopedoms();
+                                break;
+                            case ShowType.ProwlCar:
+                                ShowProwlCars();
+                                break;
+                            case ShowType.Fuzz:
+                                ShowFuzzs();
+                                break;
+                        }
                     }
                 }
             }
@@ -334,8 +339,18 @@ namespace OrganizationManager
         private void Instance_ItemCreated(object sender, ItemEventArgs e)
         {
             BaseItem item = e.Item;
-            // A new item is appended only when its kind matches the view currently shown. Items of
-            // other kinds are ignored until the view is rebuilt.
+            // A new item is appended only when it belongs to the shown organization or one of its
+            // descendants and its kind matches the view currently shown. Other items are ignored
+            // until the view is rebuilt.
+            Organization owner = item.ParentOrganization;
+            while (owner != null && owner != m_Organization)
+            {
+                owner = owner.ParentOrganization;
+            }
+            if (owner == null)
+            {
+                return;
+            }
             if (item is OrgPopedom && m_ShowType == ShowType.Popedom)//增加新的辖区
             {
                 AddPopedom(item as OrgPopedom);
