@@ -21,7 +21,6 @@ namespace OrganizationManager
 			{
 				ListView list = this.Owner as ListView;
 				ResourceView view = list.Parent as ResourceView;
-				Organization org = view.Organization;
 				// While ShowType is Popedom, ShowPopedomConditionEvaluator returns false for list
 				// callers.
 				view.ShowType = ShowType.Popedom;
@@ -41,7 +40,6 @@ namespace OrganizationManager
 			{
 				ListView list = this.Owner as ListView;
 				ResourceView view = list.Parent as ResourceView;
-				Organization org = view.Organization;
 				view.ShowType = ShowType.Fuzz;
 			}
 		}
@@ -59,7 +57,6 @@ namespace OrganizationManager
 			{
 				ListView list = this.Owner as ListView;
 				ResourceView view = list.Parent as ResourceView;
-				Organization org = view.Organization;
 				view.ShowType = ShowType.ProwlCar;
 			}
 		}
