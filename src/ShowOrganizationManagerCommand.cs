@@ -23,11 +23,8 @@ namespace OrganizationManager
 					return;
 				}
 			}
-			{
-				// Instance is reset on logout, so this can build a fresh view.
-				OrganizationViewContent newcontent = OrganizationViewContent.Instance;
-				WorkbenchSingleton.Workbench.ShowView(newcontent);
-			}
+			// Instance is reset on logout, so this can build a fresh view.
+			WorkbenchSingleton.Workbench.ShowView(OrganizationViewContent.Instance);
 		}
 	}
 }
