@@ -480,11 +480,11 @@ namespace OrganizationManager
         {
             if (item is OrgPopedom)
             {
-                OrgPopedom temp = item as OrgPopedom;
-                lvi.Text = temp.Name;
+                OrgPopedom popedom = item as OrgPopedom;
+                lvi.Text = popedom.Name;
                 lvi.ImageIndex = 0;
-                lvi.SubItems[1].Text = temp.ID;
-                lvi.SubItems[2].Text = temp.ParentOrganization.Name;
+                lvi.SubItems[1].Text = popedom.ID;
+                lvi.SubItems[2].Text = popedom.ParentOrganization.Name;
             }
             else if (item is ProwlCar)
             {
