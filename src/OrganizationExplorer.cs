@@ -81,11 +81,11 @@ namespace OrganizationManager
 		/// </summary>
 		private void FillTree(TreeNode tn, Organization o)
 		{
-			foreach (Organization sop in o.ChildOrganizations)
+			foreach (Organization childOrganization in o.ChildOrganizations)
 			{
-				TreeNode childTn = tn.Nodes.Add(sop.Name);
-				childTn.Tag = sop;
-				FillTree(childTn, sop);
+				TreeNode childTn = tn.Nodes.Add(childOrganization.Name);
+				childTn.Tag = childOrganization;
+				FillTree(childTn, childOrganization);
 			}
 		}
 
